@@ -146,7 +146,7 @@ public class MovePath : MonoBehaviour {
     /// </summary>
     int GetIndexFromPercent(Vector3[] pPolyLine, float pPercent) { 
 
-        float targetLength=length*pPercent;
+        float targetLength=GetPolyLineLength(pPolyLine)*pPercent;
 
         float currentLength=0;
 
@@ -168,8 +168,8 @@ public class MovePath : MonoBehaviour {
     }
 
     /// <summary>
-    /// Needs at least one point. pPercent is scaled by the stored length, so 0 gives the first
-    /// point and 1 gives the last.
+    /// Needs at least one point. pPercent is scaled by the length of the given points, so 0 gives
+    /// the first point and 1 gives the last, in the editor as well as in play.
     /// </summary>
     public Vector3 GetPointOnPolyLine(float pPercent) {
         if (vector3Points == null) { vector3Points = GetVector3FromList(points); }
@@ -179,7 +179,7 @@ public class MovePath : MonoBehaviour {
 
         Vector3 newPoint = pPolyLine[0];
 
-        float targetLength = length * pPercent;
+        float targetLength = GetPolyLineLength(pPolyLine) * pPercent;
 
         float currentLength = 0;
 

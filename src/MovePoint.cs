@@ -77,8 +77,8 @@ public class MovePoint : MonoBehaviour {
         if (Physics.Raycast(this.transform.position, -Vector3.up, out hit, 100))
         {
 
-           
-           
+            this.transform.position = hit.point;
+
         }
 
 

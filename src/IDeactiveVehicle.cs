@@ -1,0 +1,4 @@
+public interface IDeactiveVehicle
+{
+	void DeactivateVehicle();
+}

@@ -1,0 +1,4 @@
+public interface IExplosionDamage
+{
+	void MakeDestruction();
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface ITrigger
+{
+	void OnTriggerEnterVehicle(Collider pOther);
+	void OnTriggerStayVehicle(Collider pOther);
+	void OnTriggerExitVehicle(Collider pOther);
+}

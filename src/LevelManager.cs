@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelManager : Singleton<LevelManager>
+{
+	public int levelStars = 3;
+	public LayerMask selfMovingLayerMask;
+}

@@ -1,0 +1,5 @@
+public enum POPUPTYPEMENU
+{
+	SHOP,
+	CREW
+}

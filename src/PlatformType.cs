@@ -1,0 +1,5 @@
+public enum PlatformType
+{
+	LOOP,
+	ONEWAY
+}

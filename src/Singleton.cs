@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Instance is the scene's one T.
+/// </summary>
+public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+	private static T instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = FindObjectOfType<T>();
+			}
+			return instance;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A vehicle model that camera focus areas ignore.
+/// </summary>
+public class VehicleDummy : MonoBehaviour
+{
+}

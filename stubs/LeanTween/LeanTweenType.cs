@@ -1,0 +1,6 @@
+// Stand-in for the LeanTween plug-in's ease types.
+public enum LeanTweenType
+{
+	linear,
+	easeOutBack
+}

@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.BoxCollider: an axis-aligned box for Physics.
+namespace UnityEngine
+{
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = new Vector3(1, 1, 1);
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.FixedJoint.
+namespace UnityEngine
+{
+	public class FixedJoint : Joint
+	{
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.ForceMode.
+namespace UnityEngine
+{
+	public enum ForceMode
+	{
+		Force
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.MeshFilter.
+namespace UnityEngine
+{
+	public class MeshFilter : Component
+	{
+		public Mesh sharedMesh;
+	}
+}

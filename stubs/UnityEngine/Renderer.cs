@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.Renderer: only whether it is shown.
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+	}
+}
