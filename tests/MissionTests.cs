@@ -190,7 +190,7 @@ public class MissionTests : Scene
 		Assert.True(walker != null);
 
 		walker.gameObject.SendMessage("OnTriggerEnter", Part("Vehicles"));
-		walker.MakeDestruction();
+		((IExplosionDamage)walker).MakeDestruction();
 		Assert.True(walker == null);
 		Assert.Equal(2, LevelManager.Instance.levelStars);
 		Near(place, GameObject.Find("BloodSplatter").transform.position);

@@ -6,7 +6,7 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		public int value;
-		public static Dictionary<string, int> names = new Dictionary<string, int>();
+		internal static Dictionary<string, int> names = new Dictionary<string, int>();
 
 		public static implicit operator int(LayerMask pMask)
 		{

@@ -5,9 +5,9 @@ namespace UnityEngine
 {
 	public class MonoBehaviour : Component
 	{
-		public bool awoken;
-		public bool enabledSent;
-		public bool started;
+		internal bool awoken;
+		internal bool enabledSent;
+		internal bool started;
 
 		public void StartCoroutine(IEnumerator pRoutine)
 		{

@@ -4,7 +4,7 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
-		public bool destroyed;
+		internal bool destroyed;
 
 		public static Object Instantiate(Object pOriginal)
 		{
