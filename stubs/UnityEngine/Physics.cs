@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public static class Physics
 	{
-		public static bool Raycast(Vector3 pOrigin, Vector3 pDirection, out RaycastHit pHit, float pMaxDistance, int pLayerMask = ~4)
+		public static bool Raycast(Vector3 pOrigin, Vector3 pDirection, out RaycastHit pHit, float pMaxDistance, int pLayerMask = ~(1 << 2))
 		{
 			pHit = new RaycastHit();
 			var direction = pDirection.normalized;
