@@ -73,13 +73,7 @@ namespace UnityEngine
 			}
 			if (pSelected != null)
 			{
-				foreach (var component in pSelected.components.ToArray())
-				{
-					if (component is MonoBehaviour behaviour)
-					{
-						Send(behaviour, "OnDrawGizmosSelected");
-					}
-				}
+				pSelected.SendMessage("OnDrawGizmosSelected", null);
 			}
 		}
 
