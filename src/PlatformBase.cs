@@ -131,7 +131,7 @@ public class PlatformBase : MonoBehaviour, IButton
 					rb.MovePosition(path.GetPointOnPath(percent));
 					// Dividing by length makes speedMultiplicator a path speed. For example,
 					// length 10, multiplier 2 and step 0.02 give 0.004 per step.
-					var addPercent = Time.smoothDeltaTime / length * speedMultiplicator * direction;
+					var addPercent = Time.fixedDeltaTime / length * speedMultiplicator * direction;
 
 					// Eases from 0.5x at the ends to 1.5x at the middle, so the middle step is
 					// 0.006 in the example above.
@@ -180,8 +180,12 @@ public class PlatformBase : MonoBehaviour, IButton
 					if (percent < 1)
 					{
 						stopSoundPlayed = false;
+						if (engineSound == null)
+						{
+							engineSound = DarkTonic.MasterAudio.MasterAudio.PlaySound("engine_fork", 0f);
+						}
 						rb.MovePosition(path.GetPointOnPath(percent));
-						var addPercent = Time.smoothDeltaTime / length * speedMultiplicator;
+						var addPercent = Time.fixedDeltaTime / length * speedMultiplicator;
 
 						if (percent <= 0.5f)
 						{
@@ -215,6 +219,7 @@ public class PlatformBase : MonoBehaviour, IButton
 						if (engineSound != null)
 						{
 							engineSound.ActingVariation.Stop();
+							engineSound = null;
 						}
 						percent = 1;	
 					}
@@ -224,8 +229,12 @@ public class PlatformBase : MonoBehaviour, IButton
 					if (percent > 0)
 					{
 						stopSoundPlayed = false;
+						if (engineSound == null)
+						{
+							engineSound = DarkTonic.MasterAudio.MasterAudio.PlaySound("engine_fork", 0f);
+						}
 						rb.MovePosition(path.GetPointOnPath(percent));
-						var addPercent = Time.smoothDeltaTime / length * speedMultiplicator;
+						var addPercent = Time.fixedDeltaTime / length * speedMultiplicator;
 
 						if (percent <= 0.5f)
 						{
@@ -257,6 +266,7 @@ public class PlatformBase : MonoBehaviour, IButton
 						if (engineSound != null)
 						{
 							engineSound.ActingVariation.Stop();
+							engineSound = null;
 						}
 					}
 				}

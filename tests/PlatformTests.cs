@@ -67,9 +67,12 @@ public class PlatformTests : Scene
 		Assert.Equal(1, Count("play elevator_stop2 "));
 		Assert.Equal(1, Count("stop engine_fork"));
 		platform.SetButtonReceiver(false);
-		Engine.Step(300);
+		Time.fixedDeltaTime = 0.04f;
+		Engine.Step(150);
 		Assert.Equal(0, Z(platform), 1);
 		Assert.Equal(2, Count("play elevator_stop2 "));
+		Assert.Equal(2, Count("play engine_fork"));
+		Assert.Equal(2, Count("stop engine_fork"));
 	}
 
 	[Fact]

@@ -92,6 +92,7 @@ namespace UnityEngine
 			Input.touchCount = 0;
 			frame = 0;
 			Time.timeSinceLevelLoad = 0;
+			Time.fixedDeltaTime = 0.02f;
 		}
 
 		public static void Enable(MonoBehaviour pBehaviour)
