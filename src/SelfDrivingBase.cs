@@ -137,8 +137,7 @@ public class SelfDrivingBase : MonoBehaviour, IDeactiveVehicle
 	{
 		var fromXZ = transform.position.z - currentTargetPosition.z;
 		var fromXY = transform.position.x - currentTargetPosition.x;
-		// 57.29578 is degrees per radian.
-		var targetAngle = Mathf.Atan2(fromXZ, fromXY) * 57.29578f - 90;
+		var targetAngle = Mathf.Atan2(fromXZ, fromXY) * Mathf.Rad2Deg - 90;
 		if (targetAngle < -180)
 		{
 			targetAngle += 360;

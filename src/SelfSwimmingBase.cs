@@ -101,7 +101,7 @@ public class SelfSwimmingBase : MonoBehaviour, IDeactiveVehicle
 	{
 		var fromXZ = transform.position.z - currentTargetPosition.z;
 		var fromXY = transform.position.x - currentTargetPosition.x;
-		var targetAngle = Mathf.Atan2(fromXZ, fromXY) * 57.29578f - 90;
+		var targetAngle = Mathf.Atan2(fromXZ, fromXY) * Mathf.Rad2Deg - 90;
 		if (targetAngle < -180)
 		{
 			targetAngle += 360;

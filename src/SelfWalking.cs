@@ -223,7 +223,7 @@ public class SelfWalking : MonoBehaviour, IExplosionDamage
 	{
 		var fromXZ = pA.z - pB.z;
 		var fromXY = pA.x - pB.x;
-		var targetAngle = Mathf.Atan2(fromXZ, fromXY) * 57.29578f - 90;
+		var targetAngle = Mathf.Atan2(fromXZ, fromXY) * Mathf.Rad2Deg - 90;
 		return targetAngle;
 	}
 }
