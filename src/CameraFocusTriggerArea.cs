@@ -33,8 +33,8 @@ public class CameraFocusTriggerArea : MonoBehaviour
 
 	void OnDrawGizmos()
 	{
-		var temp = GetComponent<BoxCollider>();
-		Gizmos.DrawWireCube(transform.position + temp.center, temp.size);
+		var boxCollider = GetComponent<BoxCollider>();
+		Gizmos.DrawWireCube(transform.position + boxCollider.center, boxCollider.size);
 	}
 
 	void OnTriggerEnter(Collider other)
@@ -50,15 +50,15 @@ public class CameraFocusTriggerArea : MonoBehaviour
 		{
 			return;
 		}
-		var temp = other.attachedRigidbody.gameObject.GetComponent<CameraFocusPoint>();
-		if (temp != null)
+		var focusPoint = other.attachedRigidbody.gameObject.GetComponent<CameraFocusPoint>();
+		if (focusPoint != null)
 		{
 			if (activateCar)
 			{
 			}
 			if (!triggerOnlyCars)
 			{
-				linkedCameraFocusPoint.cameraFocusPoint = temp.cameraFocusPoint;
+				linkedCameraFocusPoint.cameraFocusPoint = focusPoint.cameraFocusPoint;
 			}
 			else
 			{
@@ -67,7 +67,7 @@ public class CameraFocusTriggerArea : MonoBehaviour
 				var car = other.attachedRigidbody.gameObject.GetComponent<VehicleBase>();
 				if (car != null)
 				{
-					linkedCameraFocusPoint.cameraFocusPoint = temp.cameraFocusPoint;
+					linkedCameraFocusPoint.cameraFocusPoint = focusPoint.cameraFocusPoint;
 					currentCar = car;
 				}
 				else

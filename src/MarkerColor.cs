@@ -14,7 +14,7 @@ public class MarkerColor : MonoBehaviour
     private Color onColor = new Color(0, 170f / 255f, 0, 1f);
     private Color offColor = new Color(200f / 255f, 0f / 255f, 0f / 255f, 1f);
 
-    private Mesh mesh2;
+    private Mesh markerMesh;
 
     public enum MARKERCOLORTYPE
     {
@@ -34,13 +34,13 @@ public class MarkerColor : MonoBehaviour
 
         // The copy gives each marker its own mesh, so recolouring one does not change every marker
         // sharing the asset.
-        mesh2 = (Mesh)Instantiate(originalMesh);
+        markerMesh = (Mesh)Instantiate(originalMesh);
 
-        GetComponent<MeshFilter>().sharedMesh = mesh2;
-        mesh2.name = "MarkerMesh";
+        GetComponent<MeshFilter>().sharedMesh = markerMesh;
+        markerMesh.name = "MarkerMesh";
 
         // Vertex colours are rewritten at runtime.
-        mesh2.MarkDynamic();
+        markerMesh.MarkDynamic();
 
 
 
@@ -68,13 +68,13 @@ public class MarkerColor : MonoBehaviour
 
         // One colour per UV entry, so the mesh must have exactly one UV per vertex to match its
         // vertex count.
-        Color[] colors = new Color[mesh2.uv.Length];
+        Color[] colors = new Color[markerMesh.uv.Length];
         for (int i = 0; i < colors.Length; i++)
         {
             colors[i] = on ? onColor : offColor;
         }
 
-        mesh2.colors = colors;
+        markerMesh.colors = colors;
 
     }
 }

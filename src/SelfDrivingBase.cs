@@ -11,7 +11,7 @@ public class SelfDrivingBase : MonoBehaviour, IDeactiveVehicle
 	public VehicleProperties vehicleProperties;
 
 	public float steering;
-	private float temp_motor;
+	private float currentMotor;
 
 	private Vector3 currentTargetPosition;
 
@@ -27,7 +27,7 @@ public class SelfDrivingBase : MonoBehaviour, IDeactiveVehicle
 	public Transform[] frontRayCast;
 
 	/// <summary>
-	/// Wheel torque is temp_motor * 50, so full drive gives -3750 on every motor wheel.
+	/// Wheel torque is currentMotor * 50, so full drive gives -3750 on every motor wheel.
 	/// </summary>
 	private float motor = -75f;
 	public bool isActive = true;
@@ -48,7 +48,7 @@ public class SelfDrivingBase : MonoBehaviour, IDeactiveVehicle
 		isActive = false;
 		frac = 0f;
 		breakFrac = 1f;
-		temp_motor = frac * motor;
+		currentMotor = frac * motor;
 	}
 
 	public virtual void Start()
@@ -111,7 +111,7 @@ public class SelfDrivingBase : MonoBehaviour, IDeactiveVehicle
 				isSomethingInTheWayFrac = 1f;
 				breakFrac = 0f;
 			}
-			temp_motor = isSomethingInTheWayFrac * motor;
+			currentMotor = isSomethingInTheWayFrac * motor;
 		}
 	}
 
@@ -176,8 +176,8 @@ public class SelfDrivingBase : MonoBehaviour, IDeactiveVehicle
 
 			if (axleInfo.motor)
 			{
-				axleInfo.leftUniWheel.axisTorque = temp_motor * 50f;
-				axleInfo.rightUniWheel.axisTorque = temp_motor * 50f;
+				axleInfo.leftUniWheel.axisTorque = currentMotor * 50f;
+				axleInfo.rightUniWheel.axisTorque = currentMotor * 50f;
 				// Brake goes to every axle, whether or not it is driven.
 				axleInfo.leftUniWheel.axisBrake = breakFrac * vehicleProperties.brakeTorque * 50f;
 				axleInfo.rightUniWheel.axisBrake = breakFrac * vehicleProperties.brakeTorque * 50f;

@@ -33,9 +33,9 @@ public class TouchControlMenu : MonoBehaviour, IDragHandler, IBeginDragHandler {
 			levelCenter.y = 0;
 			if(Vector3.Distance(levelCenter,menuBounds.transform.position)>menuBounds.radius)
 			{
-				Vector3 test =menuBounds.transform.position - levelCenter; 
-				 test = test.normalized;
-				followPoint.transform.position = menuBounds.transform.position - test * menuBounds.radius;
+				Vector3 direction =menuBounds.transform.position - levelCenter; 
+				 direction = direction.normalized;
+				followPoint.transform.position = menuBounds.transform.position - direction * menuBounds.radius;
 
 			}
 
