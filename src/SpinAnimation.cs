@@ -15,6 +15,6 @@ public class SpinAnimation : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		transform.RotateAround(Vector3.up, Time.deltaTime*1);
+		transform.RotateAround(Vector3.up, Time.deltaTime);
     }
 }

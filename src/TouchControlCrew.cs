@@ -62,7 +62,7 @@ public class TouchControlCrew : Singleton<TouchControlCrew>, IDragHandler, IBegi
     {
         if (Input.touchCount == 1 || Application.platform == RuntimePlatform.WindowsEditor)
         {
-            Vector3 delta = new Vector3(eventData.delta.x, 0, 0) / 1;
+            Vector3 delta = new Vector3(eventData.delta.x, 0, 0);
             cam.position -= (delta/200);
         }
     }

@@ -26,7 +26,7 @@ public class TouchControlMenu : MonoBehaviour, IDragHandler, IBeginDragHandler {
     {
         if (Input.touchCount == 1 || Application.platform == RuntimePlatform.WindowsEditor)
         {
-            Vector3 delta = new Vector3(eventData.delta.x, 0, eventData.delta.y) / 1;
+            Vector3 delta = new Vector3(eventData.delta.x, 0, eventData.delta.y);
 			delta = Quaternion.AngleAxis(45, Vector3.up) * delta;
 			followPoint.transform.position -= (delta);
 			Vector3 levelCenter = followPoint.transform.position;
