@@ -89,8 +89,8 @@ public class SelfWalking : MonoBehaviour, IExplosionDamage
 		// Capsule sits hitDistance ahead of the body, from height + center above to height -
 		// center below. With 0.8 and 0 it spans 0.8 above to 0.8 below. Any overlap halts the
 		// walker and flattens its body.
-		var raycast = Physics.CheckCapsule(body.transform.position + transform.forward * hitDistance + transform.up * (height + center),  body.transform.position + transform.forward * hitDistance - transform.up * (height - center), radius, layermask);
-		if (!raycast)
+		var somethingInTheWay = Physics.CheckCapsule(body.transform.position + transform.forward * hitDistance + transform.up * (height + center),  body.transform.position + transform.forward * hitDistance - transform.up * (height - center), radius, layermask);
+		if (!somethingInTheWay)
 		{
 			// reverseDirection true walks toward length, false toward 0. At either end the
 			// position is clamped and the direction flips, so the walker ping-pongs.
